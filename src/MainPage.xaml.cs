@@ -70,6 +70,7 @@ namespace TaskBarWindowSL3
 
             // Single throws if no window or more than one window has the picked header.
             var window = windows.Where(w => w.Header.ToString() == this.list.SelectedItem.ToString()).Single();
+            window.WindowState = WindowState.Normal;
             window.BringToFront();
 
             // Closing and reopening the popup keeps the taskbar drawn above the window just

@@ -33,7 +33,6 @@ namespace Telerik.Windows.Controls
 
         public void BringToFront()
         {
-            this.WindowState = WindowState.Normal;
             this.popup.IsOpen = false;
             this.popup.IsOpen = true;
         }
